@@ -1,0 +1,32 @@
+using UnityEngine;
+
+public class Controller : MonoBehaviour {
+public static Controller sharedController;
+public Bike bike;
+public Board board;
+public float distanceTime;
+private bool finished=false;
+void Awake(){
+	sharedController=this;
+}
+void Start(){
+	// A checkpoint saved on this level puts the bike back where it was passed.
+	Checkpoint.Info info=App.sharedApp.checkpoint;
+	if (info!=null && info.level==Application.loadedLevel){
+	bike.rigidbody.velocity=info.velocity;
+	bike.rigidbody.angularVelocity=info.angularVelocity;
+	bike.transform.position=info.position;
+	bike.transform.rotation=info.rotation;
+	distanceTime=info.time;
+	}
+}
+void Update(){
+	if (!finished) distanceTime+=Time.deltaTime;
+	board.time=distanceTime;
+	board.speed=bike.rigidbody.velocity.magnitude;
+}
+public void FinishDistance(){
+	finished=true;
+	App.sharedApp.checkpoint=null;
+}
+}
