@@ -7,14 +7,14 @@ public class Program {
 		g.transform.parent=parent.transform;
 		return g.GetComponent<T>() ?? g.AddComponent<T>();
 	}
-	static AudioClip[] Clips(string name){ return new[]{new AudioClip{name=name+"1"},new AudioClip{name=name+"2"}}; }
+	static AudioClip[] Clips(string name){ return new[]{new AudioClip{name=name}}; }
 	static Fork MakeFork(Bike bike,string name){
 		Fork fork=Make<Fork>(name,bike);
 		fork.gameObject.AddComponent<Rigidbody>();
 		fork.tire=Make<SphereCollider>(name+"Tire",fork).transform;
 		fork.wheel=Make<Transform>("Wheel",fork);
 		fork.dust=Make<ParticleEmitter>("Dust",fork);
-		fork.audioHits=Clips("tire hit ");
+		fork.audioHits=Clips("tire hit");
 		return fork;
 	}
 	// Builds the level as its scene would, then sends Start to all.
@@ -32,8 +32,8 @@ public class Program {
 		rider.lookPoint.position=new Vector3(0,0,5);
 		rider.rightLeg=Make<HingeJoint>("RightLeg",rider);
 		rider.leftLeg=Make<HingeJoint>("LeftLeg",rider);
-		rider.painClips=Clips("pain ");
-		rider.hitClips=Clips("body hit ");
+		rider.painClips=Clips("pain");
+		rider.hitClips=Clips("body hit");
 		Board board=c.board=Make<Board>("Board",c);
 		board.speedText=Make<TextMesh>("Speed",board);
 		board.timeText=Make<TextMesh>("Time",board);

@@ -10,7 +10,6 @@ void Awake(){
 	sharedController=this;
 }
 void Start(){
-	// A checkpoint saved on this level puts the bike back where it was passed.
 	Checkpoint.Info info=App.sharedApp.checkpoint;
 	if (info!=null && info.level==Application.loadedLevel){
 	bike.rigidbody.velocity=info.velocity;

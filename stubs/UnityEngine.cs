@@ -22,8 +22,7 @@ public class GameObject : Object {
 	internal List<Component> components=new List<Component>();
 	public GameObject(string name){ this.name=name; transform=AddComponent<Transform>(); }
 	public T AddComponent<T>() where T:Component,new(){
-		T c=new T();
-		c.gameObject=this;
+		T c=new T{gameObject=this};
 		components.Add(c);
 		Send(c,"Awake",null);
 		return c;
@@ -100,7 +99,7 @@ public struct Vector3 {
 	public static Vector3 operator *(Vector3 a,float f){ return new Vector3(a.x*f,a.y*f,a.z*f); }
 	public static implicit operator N.Vector3(Vector3 v){ return new N.Vector3(v.x,v.y,v.z); }
 	public static implicit operator Vector3(N.Vector3 v){ return new Vector3(v.X,v.Y,v.Z); }
-	public override string ToString(){ return string.Format("({0:0.00}, {1:0.00}, {2:0.00})",x,y,z); }
+	public override string ToString(){ return string.Format("({0:F2}, {1:F2}, {2:F2})",x,y,z); }
 }
 public struct Quaternion {
 	N.Quaternion q;

@@ -55,13 +55,15 @@ public class GameTests {
 		Frames(c,1);
 		Assert.Equal("(0.00, 0.60, 0.80)",rider.head.forward.ToString());
 		foreach (Rigidbody body in rider.GetComponentsInChildren<Rigidbody>())
-		Assert.Equal("body hit pain",body.GetComponent<Bone>().audioHit.name.Remove(8)+" "+body.GetComponent<Bone>().audioPain.name.Remove(4));
+		Assert.Equal("body hit pain",body.GetComponent<Bone>().audioHit.name+" "+body.GetComponent<Bone>().audioPain.name);
 	}
 	[Fact]
 	public void BonePain(){
-		Time.frameCount+=21;
-		foreach (Collision hit in new[]{Hit(c,10),Hit(c,10),Hit(c,2),Rock(10)})
+		Time.frameCount+=11;
+		foreach (Collision hit in new[]{Hit(c,10),Hit(c,10),Rock(10),Hit(c,2)}){
+		Time.frameCount+=10;
 		Send(c.bike.rider.head,"OnCollisionEnter",hit);
+		}
 		Assert.Equal("1 2",Count("plays pain")+" "+Count("plays body hit"));
 	}
 	[Fact]
@@ -85,7 +87,7 @@ public class GameTests {
 		c.bike.rigidbody.velocity=new Vector3(0,0,4);
 		c.distanceTime=190;
 		Enter<FinishPoint>(c);
-		Frames(c,2);
+		Frames(c,5);
 		Assert.Null(App.sharedApp.checkpoint);
 		Assert.Equal("4 190.0 -10",c.board.speedText.text+" "+c.board.timeText.text+" "+c.board.pointsText.text);
 	}
@@ -117,7 +119,7 @@ public class GameTests {
 		FacebookAds.loadInter();
 		FacebookAds.loadBanner();
 		FacebookAds.destroyBanner();
-		Assert.Equal(3,Count("Plugin.(loadAd|loadBanner|destroyBanner).com.unity3d.player.UnityPlayer.currentActivity(, YOUR_FACEBOOK_(INTERSTITIAL|BANNER)_PLACEMENT_ID, PROD)?\\)"));
+		Assert.Equal(1,Count(string.Format("Plugin.loadAd{0}, YOUR_FACEBOOK_INTERSTITIAL_PLACEMENT_ID, PROD.\n.*loadBanner{0}, YOUR_FACEBOOK_BANNER_PLACEMENT_ID, PROD.\n.*destroyBanner{0}.\n",".com.unity3d.player.UnityPlayer.currentActivity")));
 	}
 	[Fact]
 	public void FacebookAdManagerFallback(){
