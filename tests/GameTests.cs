@@ -11,6 +11,7 @@ public class GameTests {
 	Fork rear;
 	public GameTests(){
 		System.Console.SetOut(output);
+		Input.axes.Clear();
 		new GameObject("App").AddComponent<App>();
 		c=Load();
 		rear=c.bike.rearFork;
