@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class FacebookAds: MonoBehaviour {
 
-	private const string TRACKING_ID = "YOUR_FACEBOOK_INTERSTITIAL_PLACEMENT_ID";
+	private const string INTERSTITIAL_ID = "YOUR_FACEBOOK_INTERSTITIAL_PLACEMENT_ID";
 	private const string BANNER_ID = "YOUR_FACEBOOK_BANNER_PLACEMENT_ID";
 	private static AndroidJavaClass cls_Facade;
 
@@ -33,7 +33,7 @@ public class FacebookAds: MonoBehaviour {
 
 		// Passes the activity, interstitial placement id and the "PROD" mode string to the
 		// plugin's loadAd.
-		cls_Facade.CallStatic ("loadAd", obj_Activity,TRACKING_ID,"PROD");
+		cls_Facade.CallStatic ("loadAd", obj_Activity,INTERSTITIAL_ID,"PROD");
 		
 	}
 
