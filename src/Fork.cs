@@ -31,9 +31,9 @@ protected void Update(){
 	// Emission stays off each frame unless a branch below turns it back on.
 	if (dust) dust.emit=false;
 if (breaking){
-	float velocity=myRigidbody.velocity.sqrMagnitude;
+	float sqrSpeed=myRigidbody.velocity.sqrMagnitude;
 	// A squared speed above 10 means speed above about 3.16.
-	if (velocity>10 && contact){
+	if (sqrSpeed>10 && contact){
 	if (dust){
 	dustTransform.position=contactPoint;
 	dust.emit=true;
