@@ -25,9 +25,9 @@ protected void Start () {
 protected void FixedUpdate(){
 	if (!(rightLeg==null || leftLeg==null)){
 	// Turn -1 gives maxAngle 30, turn 1 gives minAngle -50, turn 0 gives -10.
-	float deltaAngle=Mathf.Lerp(maxAngle,minAngle,(turn+1)/2);
+	float targetAngle=Mathf.Lerp(maxAngle,minAngle,(turn+1)/2);
 	JointSpring js=rightLeg.spring;
-	js.targetPosition=deltaAngle;
+	js.targetPosition=targetAngle;
 	js.spring=30;
 	rightLeg.spring=js;
 	leftLeg.spring=js;
